@@ -54,6 +54,9 @@ namespace Sage.UI.Controls
 			// Draw the focus rectangle
 			args.DrawFocusRectangle();
 
+			//One brush for the text, disposed once the entry is drawn
+			SolidBrush oBrush = new SolidBrush(args.ForeColor);
+
 			//Draw the icon
 			if (args.Index != -1 && Items[args.Index] is ComboBoxExItem)
 			{
@@ -71,27 +74,28 @@ namespace Sage.UI.Controls
 					
 					// Text starts one image width to the right, so an icon 16 pixels wide puts it
 					// at Left + 16.
-					args.Graphics.DrawString(oItem.Text, args.Font, new SolidBrush (args.ForeColor),
+					args.Graphics.DrawString(oItem.Text, args.Font, oBrush,
 						args.Bounds.Left + this._imageList.ImageSize.Width, args.Bounds.Top); 
 				}
 				else //Draw the text without an icon
 				{
-					args.Graphics.DrawString(oItem.Text, args.Font, new SolidBrush(args.ForeColor),
+					args.Graphics.DrawString(oItem.Text, args.Font, oBrush,
 						args.Bounds.Left, args.Bounds.Top);  
 				}
 			}
 			else if (args.Index != -1)
 			{
 				//Normal text
-				args.Graphics.DrawString(Items[args.Index].ToString(), args.Font, new SolidBrush(args.ForeColor),
+				args.Graphics.DrawString(Items[args.Index].ToString(), args.Font, oBrush,
 					args.Bounds.Left, args.Bounds.Top);  	
 			}
 			else
 			{
 				//Draw the windows control text in case the text isn't in the list
-				args.Graphics.DrawString(this.Text, args.Font, new SolidBrush(args.ForeColor),
+				args.Graphics.DrawString(this.Text, args.Font, oBrush,
 					args.Bounds.Left, args.Bounds.Top); 
 			}
+			oBrush.Dispose();
           
 			//Raise the event so the user can provide custom rendering
 			base.OnDrawItem(args);
